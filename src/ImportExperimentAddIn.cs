@@ -60,10 +60,6 @@ namespace ImportExperiment
                 while ((line = tr.ReadLine()) != null)
                 {
                     var index = 0;
-                    // The scenario is created before the column check, so a mismatched line still
-                    // leaves this new scenario, with no values set, in the experiment, along with
-                    // the scenarios from earlier lines.
-                    var s = scenarios.Create();
                     // Splitting is on every comma with no quote handling. A header line, if
                     // present, is read as a scenario like any other line.
                     var toks = line.Split(',');
@@ -74,6 +70,7 @@ namespace ImportExperiment
                         return;
                     }
 
+                    var s = scenarios.Create();
                     // Columns map to controls by position in the order the controls collection
                     // enumerates. For example, the third value goes to the third control.
                     foreach (var c in controls) s.SetControlValue(c, toks[index++]);

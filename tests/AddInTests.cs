@@ -66,5 +66,9 @@ public class AddInTests
         var model = Model();
         Run(new DesignContext { ActiveModel = model }, null);
         Assert.Empty(model.Experiments.Single().Scenarios);
+
+        model = Model();
+        Assert.EndsWith("Error", Run(new DesignContext { ActiveModel = model }, "1,2\n3\n"));
+        Assert.Equal(new[] { "[A, 1],[B, 2]" }, model.Experiments.Single().Scenarios.Select(s => string.Join(",", s)));
     }
 }
