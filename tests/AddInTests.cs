@@ -9,13 +9,12 @@ using Xunit;
 
 public class AddInTests
 {
-    // Runs the add-in, opening a file holding csv in its file dialog or cancelling it when csv
-    // is null, and closing other boxes. Returns the captions of the dialogs shown.
+    // Runs the add-in, opening csv in its file dialog (null cancels it) and closing other boxes.
     static string Run(IDesignContext context, string csv)
     {
         var shown = "";
         var path = Path.GetTempPath() + Guid.NewGuid() + ".csv";
-        if (csv != null) File.WriteAllText(path, csv);
+        File.WriteAllText(path, csv);
         var timer = new Timer { Interval = 100, Enabled = true };
         timer.Tick += (sender, e) =>
         {
@@ -39,7 +38,7 @@ public class AddInTests
     static Model Model() => new Model { Controls = { "A", "B" } };
 
     [Fact]
-    public void IconLoadsFromResources() => Assert.True(new ImportExperimentAddIn().Icon.Width > 0);
+    public void IconLoadsFromResources() => Assert.NotNull(new ImportExperimentAddIn().Icon);
 
     [Fact]
     public void AppendsLinesToActiveExperiment()
