@@ -44,7 +44,7 @@ namespace ImportExperiment
                 return;
             }
 
-            OpenFileDialog ofd = new OpenFileDialog();
+            using OpenFileDialog ofd = new OpenFileDialog();
             ofd.Filter = @"Comma Separated Value Files (*.csv)|*.csv";
             ofd.Title = "Select File to Import";
 
